@@ -1,6 +1,6 @@
 #!/bin/bash
 # Builds ConsoleApp1 and runs it under Mono against this machine's first interface other than lo.
-cd "$(dirname "$0")/.." && dotnet build -v q src/ConsoleApp1 || exit 1
+cd "$(dirname "$0")/.." && dotnet build -v q src/ConsoleApp1 || { echo "0 passed, 1 failed"; exit 1; }
 name=$(ls /sys/class/net | grep -vx lo | head -1)
 mac=$(tr -d ':\n' < /sys/class/net/$name/address | tr a-f A-F)
 run() { PATH="$PWD/stubs:$PATH" mono src/ConsoleApp1/bin/Debug/net48/ConsoleApp1.exe $mac $1; }
